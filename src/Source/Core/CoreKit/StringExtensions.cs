@@ -1,0 +1,10 @@
+namespace TELTATRO.CoreKit
+{
+	public static class StringExtensions
+	{
+		public static bool IsNullOrWhiteSpace(this string s)
+		{
+			return string.IsNullOrWhiteSpace(s);
+		}
+	}
+}

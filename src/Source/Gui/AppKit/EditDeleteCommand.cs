@@ -1,0 +1,10 @@
+namespace TELTATRO.AppKit
+{
+	public class EditDeleteCommand : Command
+	{
+		public override string MenuTitle
+		{
+			get { return "Delete"; }
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace TELTATRO.AppKit
+{
+	public class EditMoveDownCommand : Command
+	{
+		public override string MenuTitle
+		{
+			get { return "Move Down"; }
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace TELTATRO.AppKit
+{
+	public class EditUndoCommand : Command
+	{
+		public override string MenuTitle
+		{
+			get { return "Undo"; }
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace TELTATRO.AppKit
+{
+	public class FileSaveCommand : Command
+	{
+		public override string MenuTitle
+		{
+			get { return "Save"; }
+		}
+	}
+}
