@@ -115,6 +115,7 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 
 			if (XmlNodeWrapper.GetAttributeString(renameNode, "Order") == null)
 			{
+				Remove(renameNode);
 				int insertIdx = 0;
 				for (int i = 0; i < Count; i++)
 				{
@@ -124,10 +125,9 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 					{
 						break;
 					}
-					insertIdx = i;
+					insertIdx = i + 1;
 				}
 
-				Remove(renameNode);
 				Insert(insertIdx, renameNode);
 			}
 		}
