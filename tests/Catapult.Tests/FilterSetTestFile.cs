@@ -87,11 +87,13 @@ namespace Catapult.Tests
 		}
 
 		/// <summary>
-		/// Runs the action; the first modal T that it opens is handed to the handler, which must close it
+		/// Runs the action; the first modal T that it opens is handed to the handler, which must close it.
+		/// What the handler throws closes the form and is thrown here.
 		/// </summary>
 		public static bool Answer<T>(Action action, Action<T> handler) where T : Form
 		{
 			bool answered = false;
+			Exception failure = null;
 			using (var timer = new Timer { Interval = 50 })
 			{
 				timer.Tick += delegate
@@ -101,12 +103,22 @@ namespace Catapult.Tests
 					{
 						answered = true;
 						timer.Stop();
-						handler(form);
+						try
+						{
+							handler(form);
+						}
+						catch (Exception e)
+						{
+							failure = e;
+							form.Close();
+						}
 					}
 				};
 				timer.Start();
 				action();
 			}
+			if (failure != null)
+				throw failure;
 			return answered;
 		}
 
