@@ -65,12 +65,11 @@ namespace TELTATRO.AppKit
 		/// <summary>
 		/// Writes the document when ValidateInput passes
 		/// </summary>
-		public bool Save()
+		public void Save()
 		{
 			if (!ValidateInput())
-				return false;
+				return;
 			Document.Save(FilePath);
-			return true;
 		}
 
 		protected abstract void OnOpened();
