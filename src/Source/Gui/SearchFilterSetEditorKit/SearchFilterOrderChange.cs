@@ -47,7 +47,7 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 			{ 
 				Editor.GridView.Sort(OldSortColumn, ListSortDirection.Ascending);
 			}
-			else
+			else if (OldSortColumnDirection == SortOrder.Descending)
 			{
 				Editor.GridView.Sort(OldSortColumn, ListSortDirection.Descending);
 			}
