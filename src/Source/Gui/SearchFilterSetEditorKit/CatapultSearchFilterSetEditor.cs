@@ -61,12 +61,12 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 			bool ok = true;
 			foreach (DataGridViewRow row in GridView.Rows)
 			{
-				string phrase = row.Cells["Name"].Value as string;
-				var css = GridView.Columns[row.Cells["Name"].ColumnIndex] as DataGridViewTextBoxColumn;
+				string name = row.Cells["Name"].Value as string;
+				var nameColumn = GridView.Columns[row.Cells["Name"].ColumnIndex] as DataGridViewTextBoxColumn;
 
-				if (string.IsNullOrEmpty(phrase))
+				if (string.IsNullOrEmpty(name))
 				{
-					UA.Format(LocalizedStrings.Get(14, "{0} must contain text"), css.HeaderText);
+					UA.Format(LocalizedStrings.Get(14, "{0} must contain text"), nameColumn.HeaderText);
 					UA.ReportException();
 
 					GridView.ClearSelection();
@@ -74,9 +74,9 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 					ok = false;
 					break;
 				}
-				else if (phrase.Length > css.MaxInputLength)
+				else if (name.Length > nameColumn.MaxInputLength)
 				{
-					UA.Format(LocalizedStrings.Get(15, "\"{1}\" is longer than the allowed length of {2} characters for {0}"), css.HeaderText, phrase, css.MaxInputLength);
+					UA.Format(LocalizedStrings.Get(15, "\"{1}\" is longer than the allowed length of {2} characters for {0}"), nameColumn.HeaderText, name, nameColumn.MaxInputLength);
 					UA.ReportException();
 
 					GridView.ClearSelection();
@@ -86,10 +86,10 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 				}
 				else
 				{
-					IEnumerable<DataGridViewRow> dupRowCollection = GridView.Rows.Cast<DataGridViewRow>().Where(qrow => qrow.Index != row.Index && (string)qrow.Cells["Name"].Value == phrase);
+					IEnumerable<DataGridViewRow> dupRowCollection = GridView.Rows.Cast<DataGridViewRow>().Where(qrow => qrow.Index != row.Index && (string)qrow.Cells["Name"].Value == name);
 					if (dupRowCollection.Count() > 0)
 					{
-						UA.Format(LocalizedStrings.Get(16, "The {0} {1} is not unique"), css.HeaderText, string.Format("\"{0}\"", phrase));
+						UA.Format(LocalizedStrings.Get(16, "The {0} {1} is not unique"), nameColumn.HeaderText, string.Format("\"{0}\"", name));
 						UA.ReportException();
 
 						GridView.ClearSelection();
@@ -150,7 +150,7 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 
 		protected override void LoadColumns(GridViewPaneView view)
 		{
-			view.AddStandardTextColumn("Order", LocalizedStrings.Get(19, "Order"), true).AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;;
+			view.AddStandardTextColumn("Order", LocalizedStrings.Get(19, "Order"), true).AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 			view.AddStandardTextColumn("Name", LocalizedStrings.Get(5, "Filter Name"), false, 150).DefaultCellStyle = DataGridViewHelper.CreateInfoTextCellStyle();
 			view.AddStandardTextColumn("Concepts", LocalizedStrings.Get(6, "Concepts"), true, 150).DefaultCellStyle = DataGridViewHelper.CreateInfoTextCellStyle();
 			view.AddStandardTextColumn("Comment", LocalizedStrings.Get(9, "Comment"), false, 150);
