@@ -35,7 +35,7 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 					int srcIndex = DisplayIndex2SrcIndex(row.Index);
 					filterOrder = new SearchFilterOrder(filterOrder, Editor.Document.DocumentElement.ChildNodes[srcIndex]);
 				}
-				op.AddChange(new SearchFilterOrderChange(((CatapultSearchFilterSetEditor)Editor), ((CatapultSearchFilterSetEditor)Editor).Order, filterOrder));
+				op.AddChange(new SearchFilterOrderChange((CatapultSearchFilterSetEditor)Editor, ((CatapultSearchFilterSetEditor)Editor).Order, filterOrder));
 
 				// Run it
 				op.Run();
@@ -53,12 +53,12 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 
 			// Get a new filter order
 			var filterOrder = new SearchFilterOrder(((CatapultSearchFilterSetEditor)Editor).Order, frag);
-			op.AddChange(new SearchFilterOrderChange(((CatapultSearchFilterSetEditor)Editor), ((CatapultSearchFilterSetEditor)Editor).Order, filterOrder));
+			op.AddChange(new SearchFilterOrderChange((CatapultSearchFilterSetEditor)Editor, ((CatapultSearchFilterSetEditor)Editor).Order, filterOrder));
 
 			op.Run();
 		}
 
-		public override void RunSetOperation(int rowIndex, string prop, object value)
+		public override void RunSetOperation(int srcIndex, string prop, object value)
 		{
 			string pdesc = prop;
 			if (Columns.Contains(prop))
@@ -72,12 +72,12 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 			{
 				string newName = value != null ? value.ToString() : "";
 
-				int srcIndex = ((CatapultSearchFilterSetEditor)Editor).Order.IndexOf(Editor.Document.DocumentElement.ChildNodes[rowIndex]);
-				var renamedFilterOrder = new SearchFilterOrder(((CatapultSearchFilterSetEditor)Editor).Order, ((CatapultSearchFilterSetEditor)Editor).Order[srcIndex], newName);
-				op.AddChange(new SearchFilterOrderChange(((CatapultSearchFilterSetEditor)Editor), ((CatapultSearchFilterSetEditor)Editor).Order, renamedFilterOrder));
+				int orderIndex = ((CatapultSearchFilterSetEditor)Editor).Order.IndexOf(Editor.Document.DocumentElement.ChildNodes[srcIndex]);
+				var renamedFilterOrder = new SearchFilterOrder(((CatapultSearchFilterSetEditor)Editor).Order, ((CatapultSearchFilterSetEditor)Editor).Order[orderIndex], newName);
+				op.AddChange(new SearchFilterOrderChange((CatapultSearchFilterSetEditor)Editor, ((CatapultSearchFilterSetEditor)Editor).Order, renamedFilterOrder));
 			}
 
-			base.RunSetOperation(rowIndex, prop, value);
+			base.RunSetOperation(srcIndex, prop, value);
 
 			op.TryRunWithUI();
 		}
