@@ -113,18 +113,18 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 		    mCurrent.RowHeadersVisible = false;
 		    mCurrent.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
-		    var mCurrentCol1 = new DataGridViewTextBoxColumn();
-		    mCurrentCol1.Name = "Keyword";
-		    mCurrentCol1.HeaderText = LocalizedStrings.Get(1, "Selected Concepts");
-		    mCurrentCol1.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-		    mCurrentCol1.Resizable = DataGridViewTriState.True;
-		    mCurrentCol1.ReadOnly = true;
-		    mCurrent.Columns.Add(mCurrentCol1);
+		    var selectedKeywordColumn = new DataGridViewTextBoxColumn();
+		    selectedKeywordColumn.Name = "Keyword";
+		    selectedKeywordColumn.HeaderText = LocalizedStrings.Get(1, "Selected Concepts");
+		    selectedKeywordColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+		    selectedKeywordColumn.Resizable = DataGridViewTriState.True;
+		    selectedKeywordColumn.ReadOnly = true;
+		    mCurrent.Columns.Add(selectedKeywordColumn);
 
-		    var mCurrentCol2 = new DataGridViewTextBoxColumn();
-		    mCurrentCol2.Name = "Term";
-		    mCurrentCol2.Visible = false;
-		    mCurrent.Columns.Add(mCurrentCol2);
+		    var selectedTermColumn = new DataGridViewTextBoxColumn();
+		    selectedTermColumn.Name = "Term";
+		    selectedTermColumn.Visible = false;
+		    mCurrent.Columns.Add(selectedTermColumn);
 
 		    mKeywordsTable.AllowUserToAddRows = false;
 		    mKeywordsTable.AllowUserToDeleteRows = false;
@@ -134,20 +134,20 @@ namespace TELTATRO.CatapultSearchFilterSetEditorKit
 		    mKeywordsTable.MultiSelect = true;
 		    mKeywordsTable.RowHeadersVisible = false;
 		    mKeywordsTable.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-		    mKeywordsTable.DoubleClick += delegate (object c, EventArgs u) { OnControlClicked(mAdd); };
+		    mKeywordsTable.DoubleClick += delegate (object sender, EventArgs args) { OnControlClicked(mAdd); };
 
-		    var mKeywordsTableCol1 = new DataGridViewTextBoxColumn();
-		    mKeywordsTableCol1.Name = "Keyword";
-		    mKeywordsTableCol1.HeaderText = LocalizedStrings.Get(2, "All Concepts");
-		    mKeywordsTableCol1.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-		    mKeywordsTableCol1.Resizable = DataGridViewTriState.True;
-		    mKeywordsTableCol1.ReadOnly = true;
-		    mKeywordsTable.Columns.Add(mKeywordsTableCol1);
+		    var allKeywordColumn = new DataGridViewTextBoxColumn();
+		    allKeywordColumn.Name = "Keyword";
+		    allKeywordColumn.HeaderText = LocalizedStrings.Get(2, "All Concepts");
+		    allKeywordColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+		    allKeywordColumn.Resizable = DataGridViewTriState.True;
+		    allKeywordColumn.ReadOnly = true;
+		    mKeywordsTable.Columns.Add(allKeywordColumn);
 
-		    var mKeywordsTableCol2 = new DataGridViewTextBoxColumn();
-		    mKeywordsTableCol2.Name = "Term";
-		    mKeywordsTableCol2.Visible = false;
-		    mKeywordsTable.Columns.Add(mKeywordsTableCol2);
+		    var allTermColumn = new DataGridViewTextBoxColumn();
+		    allTermColumn.Name = "Term";
+		    allTermColumn.Visible = false;
+		    mKeywordsTable.Columns.Add(allTermColumn);
 
 		    LoadCurrent();
 		    LoadKeywords();
